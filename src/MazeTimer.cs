@@ -58,6 +58,8 @@ public class MazeTimer : MonoBehaviour {
 		
 		failed = false;
 		
+		complete = false;
+		
 		timerStart = true;
 	}
 	

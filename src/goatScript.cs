@@ -156,7 +156,7 @@ public class GoatScript : MonoBehaviour {
 	IEnumerator checkMovement (object storedX)
 	{
 		yield return new WaitForSeconds (0.2f);
-		int storingX = System.Convert.ToInt32(storedX);
+		float storingX = System.Convert.ToSingle(storedX);
 		movementSpeed = (transform.position.x) - storingX;
 		
 		// The goat counts as stationary only when x exactly equals the stored value.

@@ -188,6 +188,9 @@ public class JobTests {
 		Assert.True(Object("MazeCompleteText").activeSelf);
 		Assert.False(Object("MazeTime").activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("MazeActive"));
+		// A run after a finished one counts down again and can fail.
+		Do("press Maze StartTimer", "wait 61");
+		Assert.True(Object("MazeFailText").activeSelf);
 	}
 
 	[Fact]
