@@ -61,8 +61,6 @@ public class GoatScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		bool ag = true;
-		
 		Vector3 position = transform.position;
 		position.z = transform.position.z + move * Time.deltaTime; //Changes The Forward Movement Of The Goat(Constant)(Difficult With Acceleration)
 		transform.position = position;
@@ -101,7 +99,7 @@ public class GoatScript : MonoBehaviour {
 		
 		if (ramming == false)
 		{
-		if (stationary == ag) 
+		if (stationary) 
 		{
 			// After four idle seconds, the eating clip replaces breathing.
 			if (idleTime < 4) animation.CrossFade("idleBreathe");
@@ -140,7 +138,7 @@ public class GoatScript : MonoBehaviour {
 				gameQuitText.text = "Stop Being A Goat?!!.\n Press Again To Quit or Tap Screen To Continue";
 				StartCameraScript.pauseGame = true;
 			}
-			else if (StartCameraScript.pauseGame == ag)
+			else if (StartCameraScript.pauseGame)
 			Application.Quit();
         }
 	}

@@ -29,10 +29,8 @@ public class MazeTimer : MonoBehaviour {
 	
 	void Update ()
 	{
-		bool ag = true;
-		
 		// Counts down only while started, above zero and not complete.
-		if (timerStart == ag && timer > 0 && complete == false)
+		if (timerStart && timer > 0 && complete == false)
 		{
 			timer -= 1 * Time.deltaTime;
 			

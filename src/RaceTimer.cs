@@ -33,9 +33,7 @@ public class RaceTimer : MonoBehaviour {
 	
 	void Update ()
 	{
-		bool ab = true;
-		
-		if (timerStart == ab && !complete)
+		if (timerStart && !complete)
 		{
 			timer += 1 * Time.deltaTime;
 			
@@ -59,7 +57,7 @@ public class RaceTimer : MonoBehaviour {
 		
 		// This starts only once per finish, because UpdateBestScore clears complete before its
 		// first yield.
-		if (!timerStart && complete == ab)
+		if (!timerStart && complete)
 			StartCoroutine(UpdateBestScore());
 	}
 	
@@ -72,8 +70,6 @@ public class RaceTimer : MonoBehaviour {
 		yield return new WaitForSeconds(0.2F);
 		
 		float oldTime = PlayerPrefs.GetFloat("RaceBest");
-		
-		float newTime = timer;
 		
 		
 		// The time is saved when it beats the stored best, or when the stored best is 0.

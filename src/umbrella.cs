@@ -11,9 +11,7 @@ public class umbrella : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool ab = true;
-		
-		if(MainStatic.objectEnabledOn == ab)
+		if(MainStatic.objectEnabledOn)
 		   renderer.enabled = true;
 		
 		else 
