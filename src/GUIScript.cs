@@ -39,14 +39,14 @@ public class GUIScript : MonoBehaviour {
 		
 		if(StartCameraScript.timer > 16)
 		{
-		coinText.guiText.enabled = true;
-		coinTexture.guiTexture.enabled = true;
+		coinText.enabled = true;
+		coinTexture.enabled = true;
 		}
 
 		// The mission texture is enabled only while the intro timer is between 20 and 21.
 		if(StartCameraScript.timer > 20 && StartCameraScript.timer < 21)
 		{
-		mission1Texture.guiTexture.enabled = true;
+		mission1Texture.enabled = true;
 		}
 	}
 }

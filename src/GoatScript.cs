@@ -108,7 +108,7 @@ public class GoatScript : MonoBehaviour {
 			
 			idle = true;
 			
-			idleTime += 1 * Time.deltaTime;
+			idleTime += Time.deltaTime;
 		}
 		
 		else
@@ -151,11 +151,10 @@ public class GoatScript : MonoBehaviour {
 		storeX = currentX;
 	}
 	
-	IEnumerator checkMovement (object storedX)
+	IEnumerator checkMovement (float storedX)
 	{
 		yield return new WaitForSeconds (0.2f);
-		float storingX = System.Convert.ToSingle(storedX);
-		movementSpeed = (transform.position.x) - storingX;
+		movementSpeed = transform.position.x - storedX;
 		
 		// The goat counts as stationary only when x exactly equals the stored value.
 		if (transform.position.x.Equals(storedX)) stationary = true;

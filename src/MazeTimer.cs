@@ -32,7 +32,7 @@ public class MazeTimer : MonoBehaviour {
 		// Counts down only while started, above zero and not complete.
 		if (timerStart && timer > 0 && complete == false)
 		{
-			timer -= 1 * Time.deltaTime;
+			timer -= Time.deltaTime;
 			
 			// The last two digits hold the rounded seconds, so 45.7 shows "00:00:46".
 			timerText.text =  timer.ToString("00:00:##");

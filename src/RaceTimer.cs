@@ -35,7 +35,7 @@ public class RaceTimer : MonoBehaviour {
 	{
 		if (timerStart && !complete)
 		{
-			timer += 1 * Time.deltaTime;
+			timer += Time.deltaTime;
 			
 			minutes = Mathf.Floor (timer / 60);
 			seconds = Mathf.Floor (timer - (minutes * 60));
@@ -49,8 +49,8 @@ public class RaceTimer : MonoBehaviour {
 			}
 			else if (timer < 10)
 			{
-				timerTextStart.text =  timer.ToString("0" + "#.###");
-				timerTextEnd.text =  timer.ToString("0" + "#.###");
+				timerTextStart.text =  timer.ToString("0#.###");
+				timerTextEnd.text =  timer.ToString("0#.###");
 			}
 			
 		}
@@ -87,7 +87,7 @@ public class RaceTimer : MonoBehaviour {
 		
 		timer = 0;
 		
-		timerTextStart.text =  timer.ToString("0" + "#.###");
-		timerTextEnd.text =  timer.ToString("0" + "#.###");
+		timerTextStart.text =  timer.ToString("0#.###");
+		timerTextEnd.text =  timer.ToString("0#.###");
 	}
 }
